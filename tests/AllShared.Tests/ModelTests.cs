@@ -20,9 +20,9 @@ namespace AllShared.Tests
         [Fact]
         public void ConnectionInfoReportsEachEmptyRequiredField()
         {
-            var vMessages = Validate(new ConnectionInfo { Server = "db", Database = "" });
+            var vMessages = Validate(new ConnectionInfo { Database = "" });
 
-            Assert.Equal(new[] { "Database is required", "UserId is required", "Password is required", "SslMode is required" }, vMessages);
+            Assert.Equal(new[] { "Server is required", "Database is required", "UserId is required", "Password is required", "SslMode is required" }, vMessages);
         }
 
         [Fact]
@@ -31,7 +31,6 @@ namespace AllShared.Tests
             var vInfo = new ConnectionInfo { Server = "db", Database = "main", UserId = "sa", Password = "secret", SslMode = "None" };
 
             Assert.Empty(Validate(vInfo));
-            Assert.Equal(new[] { "Server is required" }, Validate(new ConnectionInfo { Database = "main", UserId = "sa", Password = "secret", SslMode = "None" }));
         }
 
         // Result envelope
