@@ -139,7 +139,7 @@ namespace AllShared
         // String
         public static string CStr2(Guid vGuid)
         {
-            return vGuid.ToString().ToString();
+            return vGuid.ToString();
         }
         public static string CStr2(DBNull i) => "";
         public static string CStr2(object? vObj)
