@@ -124,7 +124,7 @@ namespace AllShared
             {
                 // The modulo makes characters near the start of the set slightly more likely
                 // unless the set length divides 2^32 evenly. An empty set throws here.
-                long index = (long)(BitConverter.ToUInt32(random, i * 4) % valid.Length);
+                long index = BitConverter.ToUInt32(random, i * 4) % valid.Length;
                 output.Append(valid[(int)index]);
             }
 
